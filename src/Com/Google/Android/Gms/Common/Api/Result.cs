@@ -1,0 +1,17 @@
+namespace Com.Google.Android.Gms.Common.Api
+{
+    using Status = global::Com.Google.Android.Gms.Common.Api.Status;
+
+    /// <summary>
+    /// Results delivered through ResultCallback implement this, so their status can always be read.
+    /// </summary>
+    public interface Result
+    {
+        /**
+        * Gets a status object, which provides more detailed information about the
+        * result.
+        *
+        */
+        Status getStatus();
+    }
+}
