@@ -1,7 +1,5 @@
 namespace Com.Google.Android.Gms.Common.Api
 {
-    using Status = global::Com.Google.Android.Gms.Common.Api.Status;
-
     /// <summary>
     /// Results delivered through ResultCallback implement this, so their status can always be read.
     /// </summary>
