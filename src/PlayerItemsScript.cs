@@ -289,6 +289,12 @@ public class PlayerItemsScript : MonoBehaviour {
         {
             magnet_CurrentTime = Mathf.FloorToInt(TimeScript.instance.Timer);
             itemUItext.text = (magnetTimeLimit - (magnet_CurrentTime - magnet_oldTime)).ToString();
+            // Coins within a few units move to the runner, which collects them as it touches them.
+            foreach (GameObject coin in GameObject.FindGameObjectsWithTag("Coin"))
+            {
+                if (Vector3.Distance(coin.transform.position, transform.position) < 6f)
+                    coin.transform.position = Vector3.MoveTowards(coin.transform.position, transform.position, 20f * Time.deltaTime);
+            }
             if ((magnet_CurrentTime - magnet_oldTime) >= magnetTimeLimit)
             {
                 magnetTime = false;

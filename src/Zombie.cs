@@ -65,6 +65,18 @@ public class Zombie : MonoBehaviour
         }
     }
 
+    // A thrown star kills the zombie and is gone; the dead zombie no longer stops the run.
+    void OnTriggerEnter(Collider hit)
+    {
+        if (hit.gameObject.tag == "NinjaStar")
+        {
+            zombieDie();
+            GamePanel.instance.KilledZombieData++;
+            Destroy(hit.gameObject);
+            GetComponent<Collider>().enabled = false;
+        }
+    }
+
     public void zombidle()
     {
         zombieAnimator.SetInteger("zombiAnim", 0);
