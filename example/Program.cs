@@ -44,7 +44,21 @@ public static class Host
         Application.persistentDataPath = Path.GetFullPath(dataFolder);
         Scenes.Register();
         EngineHost.LoadScene(0);
+        Frame();
+    }
+
+    /// <summary>
+    /// Runs a frame; a scene that opened at its end gets its first frame too, as the player
+    /// sees it before touching it.
+    /// </summary>
+    static void Frame()
+    {
+        int loads = EngineHost.SceneLoads;
         EngineHost.Frame();
+        if (EngineHost.SceneLoads != loads)
+        {
+            EngineHost.Frame();
+        }
     }
 
     public static void Run(string line)
@@ -62,12 +76,12 @@ public static class Host
                 break;
             case "key" when argument == "escape":
                 EngineHost.PressKey(KeyCode.Escape);
-                EngineHost.Frame();
+                Frame();
                 break;
             case "wait" when float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds):
                 for (int frame = (int)Math.Round(seconds * 60f); frame > 0 && !EngineHost.QuitRequested; frame--)
                 {
-                    EngineHost.Frame();
+                    Frame();
                 }
                 break;
             case "show":
@@ -115,7 +129,7 @@ public static class Host
         {
             ((Button)control).onClick.Invoke();
         }
-        EngineHost.Frame();
+        Frame();
     }
 
     /// <summary>
@@ -125,9 +139,9 @@ public static class Host
     {
         Vector3 move = direction == "up" ? new Vector3(0f, 400f, 0f) : new Vector3(direction == "left" ? -400f : 400f, 0f, 0f);
         EngineHost.PressMouse(touchPoint);
-        EngineHost.Frame();
+        Frame();
         EngineHost.ReleaseMouse(touchPoint + move);
-        EngineHost.Frame();
+        Frame();
     }
 
     /// <summary>

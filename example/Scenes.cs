@@ -239,13 +239,14 @@ public static class Scenes
         Box(firstTile, 0f, 0.75f, 10f, 9f, 1.5f, 20f, false);
         Obj("End", firstTile, 0f, 0f, 20f);
 
+        // TileScript moves the last background 71.13 ahead, past the other two.
         tileScript.backgrounds = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            tileScript.backgrounds[i] = Obj("Background" + (i + 1), null, 0f, 0f, 71.13f * i);
+            tileScript.backgrounds[i] = Obj("Background" + (i + 1), null, 0f, 0f, 71.13f / 3f * i);
             GameObject ground = Obj("BgZemin", tileScript.backgrounds[i], 0f, -5f, 0f);
             ground.tag = "BgZemin";
-            Box(ground, 0f, 0f, 0f, 100f, 1f, 71.13f, false);
+            Box(ground, 0f, 0f, 0f, 100f, 1f, 71.13f / 3f, false);
         }
 
         tileScript.startingRoadObj = startingRoad;

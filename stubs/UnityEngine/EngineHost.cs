@@ -46,6 +46,8 @@ namespace UnityEngine
 
         public static int SceneIndex { get; private set; }
 
+        public static int SceneLoads { get; private set; }
+
         /// <summary>
         /// Every object of the open scene, in the order they were made.
         /// </summary>
@@ -144,6 +146,7 @@ namespace UnityEngine
             levelTime = 0;
             loading = null;
             SceneIndex = buildIndex;
+            SceneLoads++;
             int first = objects.Count;
             building = true;
             try
