@@ -34,7 +34,7 @@ namespace GooglePlayGames
             get { return this; }
         }
 
-        public bool authenticated { get; private set; }
+        bool authenticated;
 
         public void Authenticate(Action<bool> callback)
         {

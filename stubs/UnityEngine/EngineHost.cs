@@ -62,21 +62,12 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            foreach (GameObject obj in objects.ToArray())
-            {
-                DestroyNow(obj);
-            }
-            objects.Clear();
-            coroutines.Clear();
-            invokes.Clear();
-            destroys.Clear();
+            ClearScene();
             scenes.Clear();
             resources.Clear();
-            Physics.touching.Clear();
-            time = levelTime = 0;
+            time = 0;
             frame = 0;
             pendingScene = -1;
-            loading = null;
             Time.timeScale = 1f;
             QuitRequested = false;
             AudioListener.pause = false;
@@ -135,16 +126,7 @@ namespace UnityEngine
         /// </summary>
         public static void LoadScene(int buildIndex)
         {
-            foreach (GameObject obj in objects.ToArray())
-            {
-                DestroyNow(obj);
-            }
-            coroutines.Clear();
-            invokes.Clear();
-            destroys.Clear();
-            Physics.touching.Clear();
-            levelTime = 0;
-            loading = null;
+            ClearScene();
             SceneIndex = buildIndex;
             SceneLoads++;
             int first = objects.Count;
@@ -164,6 +146,23 @@ namespace UnityEngine
                     Awaken(obj);
                 }
             }
+        }
+
+        /// <summary>
+        /// Destroys every object of the open scene, with its coroutines, timers and contacts.
+        /// </summary>
+        static void ClearScene()
+        {
+            foreach (GameObject obj in objects.ToArray())
+            {
+                DestroyNow(obj);
+            }
+            coroutines.Clear();
+            invokes.Clear();
+            destroys.Clear();
+            Physics.touching.Clear();
+            levelTime = 0;
+            loading = null;
         }
 
         internal static void RequestScene(int buildIndex)
@@ -420,11 +419,6 @@ namespace UnityEngine
             get { return EngineHost.deltaTime; }
         }
 
-        public static float time
-        {
-            get { return (float)EngineHost.time; }
-        }
-
         public static float timeSinceLevelLoad
         {
             get { return (float)EngineHost.levelTime; }
@@ -511,11 +505,6 @@ namespace UnityEngine
         public static int Range(int min, int max)
         {
             return min < max ? generator.Next(min, max) : min;
-        }
-
-        public static float Range(float min, float max)
-        {
-            return min + (float)generator.NextDouble() * (max - min);
         }
 
         public static float value
