@@ -196,7 +196,7 @@ namespace UnityEngine
                 if (body != null && obj.activeInHierarchy)
                 {
                     obj.transform.position += body.velocity * deltaTime;
-                    Physics.AfterMove(obj);
+                    Physics.AfterMove(obj, Physics.Colliders());
                 }
             }
             foreach (MonoBehaviour behaviour in behaviours)

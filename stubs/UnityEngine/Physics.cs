@@ -101,7 +101,8 @@ namespace UnityEngine
             transform.position += motion;
             isGrounded = false;
             List<Collider> touched = new List<Collider>();
-            foreach (Collider box in Physics.Colliders())
+            List<Collider> all = Physics.Colliders();
+            foreach (Collider box in all)
             {
                 if (box.isTrigger || box.gameObject == gameObject || !OverlapsXZ(box))
                 {
@@ -126,7 +127,7 @@ namespace UnityEngine
             {
                 Physics.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = box });
             }
-            Physics.AfterMove(gameObject);
+            Physics.AfterMove(gameObject, all);
         }
     }
 
@@ -165,9 +166,8 @@ namespace UnityEngine
         /// An overlap that begins between the mover and a trigger box (or any box, when the mover
         /// is a trigger) calls OnTriggerEnter on both objects; one that ends calls OnTriggerExit.
         /// </summary>
-        internal static void AfterMove(GameObject mover)
+        internal static void AfterMove(GameObject mover, List<Collider> all)
         {
-            List<Collider> all = Colliders();
             foreach (Collider own in all)
             {
                 if (own.gameObject != mover)
