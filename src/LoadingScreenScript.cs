@@ -53,7 +53,7 @@ public class LoadingScreenScript : MonoBehaviour {
         ao.allowSceneActivation = false;
         // Unity stops progress at 0.9 while activation is off, so progress / 0.9 maps the real
         // load onto 0..1 for the bar.
-        while (!ao.isDone && progressBar.fillAmount != 1)
+        while (!ao.isDone)
         {
             float progress = Mathf.Clamp01(ao.progress / 0.9f);
             // Lerping by deltaTime eases the bar toward the load progress instead of jumping; at

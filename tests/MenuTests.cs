@@ -39,9 +39,12 @@ public class MenuTests
         Assert.Equal(1, EngineHost.SceneIndex);
 
         play = new Play(folder: play.Folder);
+        EngineHost.LoadingStep = 0.0005f;
         play.Do("tap RunButton\nwait 1");
         Assert.Null(GameObject.Find("Canvas/TutorialPanel"));
         Assert.NotNull(GameObject.Find("Canvas/LoadingPanel"));
+        play.Do("wait 31\ntap TapButton");
+        Assert.Equal(1, EngineHost.SceneIndex);
     }
 
     [Fact]

@@ -42,6 +42,11 @@ namespace UnityEngine
         static int pendingScene = -1;
         internal static AsyncOperation loading;
 
+        /// <summary>
+        /// How far a scene load's progress climbs each frame; a test sets it lower for a slow load.
+        /// </summary>
+        public static float LoadingStep = 0.1f;
+
         public static bool QuitRequested { get; internal set; }
 
         public static int SceneIndex { get; private set; }
@@ -68,6 +73,7 @@ namespace UnityEngine
             time = 0;
             frame = 0;
             pendingScene = -1;
+            LoadingStep = 0.1f;
             Time.timeScale = 1f;
             QuitRequested = false;
             AudioListener.pause = false;
@@ -534,7 +540,7 @@ namespace UnityEngine.SceneManagement
 namespace UnityEngine
 {
     /// <summary>
-    /// progress climbs by 0.1 a frame and stops at 0.9 while allowSceneActivation is false; once
+    /// progress climbs by EngineHost.LoadingStep a frame and stops at 0.9 while allowSceneActivation is false; once
     /// it is true the scene replaces the old one at the end of that frame.
     /// </summary>
     public class AsyncOperation : YieldInstruction
@@ -553,7 +559,7 @@ namespace UnityEngine
 
         internal void Step()
         {
-            progress = Math.Min(progress + 0.1f, 0.9f);
+            progress = Math.Min(progress + EngineHost.LoadingStep, 0.9f);
             if (progress >= 0.9f)
             {
                 progress = 0.9f;
