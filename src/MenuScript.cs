@@ -804,7 +804,7 @@ public class MenuScript : MonoBehaviour {
 
     /// <summary>
     /// On first launch both keys are missing, so music and sound start enabled; later launches play
-    /// music only when both are enabled.
+    /// music only when both are enabled, and keep a muted sound paused with the music toggle locked.
     /// </summary>
     public void soundInit()
     {
@@ -816,6 +816,11 @@ public class MenuScript : MonoBehaviour {
             if(musicToogleInfo==1 && soundToogleInfo==1)
             {
                 audioSource.Play();
+            }
+            else if(soundToogleInfo!=1)
+            {
+                AudioListener.pause = true;
+                musicToogleButton.interactable = false;
             }
             
         }else

@@ -242,7 +242,8 @@ public class PlayerItemsScript : MonoBehaviour {
         if(runPowerTime==true && PlayerMovement.gameOver==1)
         {
             runPower_CurrentTime = Mathf.FloorToInt(TimeScript.instance.Timer);
-            itemUItext.text = (runPowerTimeLimit-(runPower_CurrentTime - runPower_oldTime)).ToString();
+            if (runPowerUIimage.enabled)
+                itemUItext.text = (runPowerTimeLimit-(runPower_CurrentTime - runPower_oldTime)).ToString();
             if ((runPower_CurrentTime - runPower_oldTime) >= runPowerTimeLimit)
              {
                     runPowerTime = false;
@@ -250,7 +251,9 @@ public class PlayerItemsScript : MonoBehaviour {
                     runPower_oldTime = 0;
                     runPower_CurrentTime = 0;
                     runPowerUIimage.enabled = false;
-                    itemUIimage.SetActive(false);
+                    // The shared slot stays for a magnet that is still running.
+                    magnetUIimage.enabled = magnetTime;
+                    itemUIimage.SetActive(magnetTime);
              }
            
            
@@ -288,7 +291,8 @@ public class PlayerItemsScript : MonoBehaviour {
         if (magnetTime == true && PlayerMovement.gameOver==1)
         {
             magnet_CurrentTime = Mathf.FloorToInt(TimeScript.instance.Timer);
-            itemUItext.text = (magnetTimeLimit - (magnet_CurrentTime - magnet_oldTime)).ToString();
+            if (magnetUIimage.enabled)
+                itemUItext.text = (magnetTimeLimit - (magnet_CurrentTime - magnet_oldTime)).ToString();
             // Coins within a few units move to the runner, which collects them as it touches them.
             foreach (GameObject coin in GameObject.FindGameObjectsWithTag("Coin"))
             {
@@ -301,7 +305,8 @@ public class PlayerItemsScript : MonoBehaviour {
                 magnet_CurrentTime = 0;
                 magnet_oldTime = 0;
                 magnetUIimage.enabled = false;
-                itemUIimage.SetActive(false);
+                runPowerUIimage.enabled = runPowerTime;
+                itemUIimage.SetActive(runPowerTime);
 
             }
            

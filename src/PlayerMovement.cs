@@ -153,7 +153,7 @@ public class PlayerMovement : MonoBehaviour
 
     private void OnTriggerEnter(Collider hit)
     {       
-        if(hit.gameObject.tag == "Engel" && !PlayerItemsScript.instance.RunPowerInfo)
+        if(hit.gameObject.tag == "Engel" && !PlayerItemsScript.instance.RunPowerInfo && gameOver == 1)
         {
             gameOverinfo(true);         
             collisionInfo = true; 
@@ -162,7 +162,7 @@ public class PlayerMovement : MonoBehaviour
             createGameOverZombie();           
         }
 
-        if(hit.gameObject.tag == "Zombie" && !PlayerItemsScript.instance.RunPowerInfo)
+        if(hit.gameObject.tag == "Zombie" && !PlayerItemsScript.instance.RunPowerInfo && gameOver == 1)
         {
             // Expects zombies_gs to have at least five entries.
             for(int i = 0; i < 5; i++)
@@ -369,10 +369,11 @@ public class PlayerMovement : MonoBehaviour
     IEnumerator startRunEnum()
     {
         yield return new WaitForSeconds(1f);
-        // Sidestep taps made during the 1 s idle wait are discarded, so the run does not start
-        // with a jump.
+        // Swipes made during the 1 s idle wait are discarded, so the run does not start with a
+        // sidestep or a jump.
         GamePlayUI.playerLeftDirection = false;
         GamePlayUI.playerRightDirection = false;
+        GamePlayUI.playerUpDirection = false;
         startRun = true;
         playerAnim.SetInteger("anim", 1);
         playerDir = Vector3.forward;

@@ -439,10 +439,11 @@ public class ShopScript : MonoBehaviour
                     shopGoldText.text = cd.Coin.ToString();
 
                     pData.EnergyLimit = pData.EnergyLimit + 10f;
-                    // The shown price goes up by the same 500 step the energy table uses.
+                    // The shown price goes up by the same 500 step the energy table uses, and reads FULL at
+                    // the cap.
                     int a = int.Parse(energyShopText.text);
                     a += 500;
-                    energyShopText.text = a.ToString();
+                    energyShopText.text = pData.EnergyLimit == 130f ? "FULL" : a.ToString();
 
                     // Refreshed so the next energyFunc call looks up the next price.
                     energyString = pData.EnergyLimit.ToString();
@@ -465,7 +466,7 @@ public class ShopScript : MonoBehaviour
                     // Sprint price step is 200, matching the sprint table.
                     int a = int.Parse(sprintShopText.text);
                     a += 200;
-                    sprintShopText.text = a.ToString();
+                    sprintShopText.text = pData.RunPowerLimit == 15f ? "FULL" : a.ToString();
 
                     sprintString = pData.RunPowerLimit.ToString();
                     shopItemLvl[1].text = (int.Parse(shopItemLvl[1].text) + 1).ToString();
@@ -484,7 +485,7 @@ public class ShopScript : MonoBehaviour
                     // Magnet price step is 100, matching the magnet table.
                     int a = int.Parse(magnetShopText.text);
                     a += 100;
-                    magnetShopText.text = a.ToString();
+                    magnetShopText.text = pData.MagnetLimit == 15f ? "FULL" : a.ToString();
 
                     magnetString = pData.MagnetLimit.ToString();
                     shopItemLvl[2].text = (int.Parse(shopItemLvl[2].text) + 1).ToString();
