@@ -439,8 +439,8 @@ public class ShopScript : MonoBehaviour
                     shopGoldText.text = cd.Coin.ToString();
 
                     pData.EnergyLimit = pData.EnergyLimit + 10f;
-                    // The shown price goes up by the same 500 step the energy table uses, and reads FULL at
-                    // the cap.
+                    // The shown price goes up by the same 500 step the energy table uses, and reads
+                    // FULL at the cap.
                     int a = int.Parse(energyShopText.text);
                     a += 500;
                     energyShopText.text = pData.EnergyLimit == 130f ? "FULL" : a.ToString();

@@ -26,7 +26,6 @@ public sealed class Play
             save(data);
             new GameDataManager().updateData(data);
         }
-        GamePlayUI.playerUpDirection = false;
         Host.Start(Folder);
         UnityEngine.Random.InitState(seed);
     }

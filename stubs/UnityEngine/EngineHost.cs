@@ -540,8 +540,8 @@ namespace UnityEngine.SceneManagement
 namespace UnityEngine
 {
     /// <summary>
-    /// progress climbs by EngineHost.LoadingStep a frame and stops at 0.9 while allowSceneActivation is false; once
-    /// it is true the scene replaces the old one at the end of that frame.
+    /// progress climbs by EngineHost.LoadingStep a frame and stops at 0.9 while allowSceneActivation
+    /// is false; once it is true the scene replaces the old one at the end of that frame.
     /// </summary>
     public class AsyncOperation : YieldInstruction
     {
@@ -562,7 +562,6 @@ namespace UnityEngine
             progress = Math.Min(progress + EngineHost.LoadingStep, 0.9f);
             if (progress >= 0.9f)
             {
-                progress = 0.9f;
                 if (allowSceneActivation)
                 {
                     progress = 1f;
