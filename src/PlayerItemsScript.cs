@@ -152,7 +152,7 @@ public class PlayerItemsScript : MonoBehaviour {
         get { return playerData; }
     }
 
-    public Energy enrgy
+    public Energy Energy
     {
         get { return energy; }
     }

@@ -190,7 +190,7 @@ public class PlayerMovement : MonoBehaviour
             GamePlayUI.instance.playSound(GamePlayUI.instance.clips[8]);
             playerAnim.SetInteger("anim", 5);
             Destroy(hit.gameObject);
-            PlayerItemsScript.instance.enrgy.updateEnergy(5);           
+            PlayerItemsScript.instance.Energy.updateEnergy(5);           
         }
 
         if(hit.gameObject.tag == "Coin")
