@@ -63,9 +63,9 @@ public class PlayerMovement : MonoBehaviour
 
     private void Update()
     {
-        CharacterController controllerr = GetComponent<CharacterController>();
+        CharacterController controller = GetComponent<CharacterController>();
 
-        if (controllerr.isGrounded)
+        if (controller.isGrounded)
         {
             if (gameOver == 1)
             {
@@ -119,12 +119,12 @@ public class PlayerMovement : MonoBehaviour
                 }
             }
         }
-        else if(!controllerr.isGrounded && gameOver == 1)
+        else if(!controller.isGrounded && gameOver == 1)
         {
             playerDir.y -= gravity * Time.deltaTime;
         }
 
-        controllerr.Move(playerDir * Time.deltaTime);
+        controller.Move(playerDir * Time.deltaTime);
 
         GameOverCamera();
         energyControlFunc();
