@@ -234,7 +234,7 @@ public class ShopScript : MonoBehaviour
 
                 // The integer overload excludes the upper bound, so this gives 250 to 999 coins
                 // for 10 diamonds.
-                int rand = (int)Mathf.Floor(Random.Range(250, 1000));
+                int rand = Random.Range(250, 1000);
 
                 cd.Coin += rand;
                 pData.Coin = cd.Coin;                
