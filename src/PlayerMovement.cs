@@ -305,7 +305,7 @@ public class PlayerMovement : MonoBehaviour
     //Create zombie
     private void createGameOverZombie()
     {
-        gameOverZombie = Instantiate(Resources.Load("Prefabs/Zombie"), new Vector3(transform.position.x, transform.position.y, transform.position.z - 10f), Quaternion.Euler(0, 0, 0)) as GameObject;
+        gameOverZombie = Instantiate(Resources.Load("Prefabs/Zombie"), new Vector3(transform.position.x, transform.position.y, transform.position.z - 10f), Quaternion.identity) as GameObject;
         // Its own Zombie script is disabled, so only gameOverZombieAttributes moves it.
         gameOverZombie.GetComponent<Zombie>().enabled = false;
         gameOverZombie.GetComponent<Animator>().SetInteger("zombiAnim", 4);
