@@ -647,10 +647,9 @@ public class MenuScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// The parameter hides the field of the same name; it is the model bought, used as the index
-    /// into chrLockedInfo.
+    /// boughtModel, the model bought, is marked unlocked at its index in chrLockedInfo.
     /// </summary>
-    void chrSelectionShopFunc(int coin,int currentModel)
+    void chrSelectionShopFunc(int coin,int boughtModel)
     {
         // The balance is taken from cd, not playerData, so both are set before saving.
         if (cd.Coin >= coin)
@@ -662,7 +661,7 @@ public class MenuScript : MonoBehaviour {
             
             
 
-            chrLockedInfo[currentModel] = '1';
+            chrLockedInfo[boughtModel] = '1';
             playerData.ChrLockedInfo = new string(chrLockedInfo);
 
             dataManager.updateData(playerData);
@@ -671,7 +670,7 @@ public class MenuScript : MonoBehaviour {
             selectButton.SetActive(true);
 
             // Buying the last model unlocks an achievement.
-            if(currentModel==5)
+            if(boughtModel==5)
             {
                 PlayGamesServiceScript.unlockAchievement("ACHIEVEMENT_KING_OF_GAME_ID");
             }
